@@ -28,7 +28,7 @@ namespace SynoNia
         private static StatDef _factorStat;
 
         // 只在負數（消耗）時套用係數；正數（回復）不動
-        public static void Prefix(ref float offset, RimWorld.Pawn_PsychicEntropyTracker __instance)
+        public static void Prefix(ref float offset, Pawn_PsychicEntropyTracker __instance)
         {
             if (offset >= 0f) return;  // 只處理消耗
 
